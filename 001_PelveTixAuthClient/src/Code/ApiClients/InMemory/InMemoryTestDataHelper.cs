@@ -1,0 +1,60 @@
+using System.Collections.Generic;
+using PelveTix.Auth.Client.Code.ApiClients.InMemory.Models;
+using PelveTix.Auth.Contract.ConfigEntities;
+using PelveTix.Auth.Contract.Models;
+
+namespace PelveTix.Auth.Client.Code.ApiClients.InMemory
+{
+    /// <summary>
+    /// Builds test user ids and account records; ids use a static counter shared across all
+    /// instances.
+    /// </summary>
+    public class InMemoryTestDataHelper
+    {
+        public const string IdPrefix = "TEST";
+
+        public string CreateUniqueUserId()
+        {
+            // Static counter that is not thread-safe, so parallel tests may get the same id; the
+            // first call gives "TEST99901".
+            UserIdCounter++;
+            // D4 pads to at least four digits only, so from the start value on ids are five digits
+            // long.
+            return IdPrefix + UserIdCounter.ToString("D4");
+        }
+
+        public string CreateUserId(string uniqueId)
+        {
+            return ConfigIdHelper.GetId("PelveTix", ConfigModuleType.VPAuthMvc, ConfigEntityType.AuthUser, uniqueId);
+        }
+
+        public List<InMemoryAccountUserModel> CreateAccounts_UsingTemplate(string userName, string password, string tenantId, string accountIdLastPart)
+        {
+            List<InMemoryAccountUserModel> result = new List<InMemoryAccountUserModel>()
+            {
+                new InMemoryAccountUserModel()
+                {
+                    AccountId = ConfigIdHelper.GetId("PelveTix", ConfigModuleType.VPAuthMvc, ConfigEntityType.AuthAccount, accountIdLastPart),
+                    UserName = userName,
+                    Password = password,
+                    UserClaims = new List<AuthClaimModel>()
+                    {
+                        new AuthClaimModel()
+                        {
+                            // The tenant is carried as a claim of type "tid" with the given
+                            // tenantId as its value.
+                            Type = "tid",
+                            Value = tenantId
+                        }
+                    }
+                }
+            };
+            return result;
+        }
+
+        /// <summary>
+        /// Public and mutable, so tests may reset it; ids restart from whatever value it is set to.
+        /// </summary>
+        public static int UserIdCounter = 99900;
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using PelveTix.Auth.Client.Models.Health;
+
+namespace PelveTix.Auth.Client.Code.ApiClients.InMemory.Models
+{
+    /// <summary>
+    /// Daily meal with creation and change times for the local copy.
+    /// </summary>
+    public class InMemoryHealthUserDailyMeal : HealthUserDailyMeal
+    {
+        public DateTime CreatedUtc { get; set; }
+        public DateTime ModifiedUtc { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace PelveTix.Auth.Client.Models.News
+{
+    public class NewsFeedSingleResponse
+    {
+        public NewsFeedModel NewsFeed { get; set; }
+    }
+}
