@@ -7,7 +7,6 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Reflection;
 using System.Text;
-using PelveTix.Auth.Contract.Models.Results;
 using PelveTix.Auth.Contract.SharedInterfaces;
 
 namespace PelveTix.Auth.Client.Code.ApiClients

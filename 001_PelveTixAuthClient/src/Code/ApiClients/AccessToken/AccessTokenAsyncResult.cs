@@ -1,10 +1,5 @@
 using System.Net.Http;
 using PelveTix.Auth.Contract;
-using PelveTix.Auth.Contract.Messages;
-using PelveTix.Auth.Contract.Messages.Grants.AuthorizationCode;
-using PelveTix.Auth.Contract.Messages.Grants.Implicit;
-using PelveTix.Auth.Contract.Messages.Grants.Password;
-using PelveTix.Auth.Contract.Messages.Grants.RefreshToken;
 
 namespace PelveTix.Auth.Client.Code.ApiClients.AccessToken
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Net.Http;
 using PelveTix.Auth.Client.SharedInterfaces;
+using PelveTix.Auth.Contract.Helpers;
 using PelveTix.Auth.Contract.SharedInterfaces;
 
 namespace PelveTix.Auth.Client.Code.ApiClients.AccessToken

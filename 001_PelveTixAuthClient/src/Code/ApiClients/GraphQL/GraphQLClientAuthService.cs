@@ -1,12 +1,10 @@
 using PelveTix.Auth.Client.Code.ApiClients.GraphQL.Responses;
 using PelveTix.Auth.Client.SharedInterfaces;
-using PelveTix.Auth.Contract.Bases;
 using PelveTix.Auth.Contract.Models;
 using PelveTix.Auth.Contract.Models.Registers;
 using PelveTix.Auth.Contract.Models.SyncParams;
 using PelveTix.Auth.Contract.SharedInterfaces;
 using PelveTix.Auth.Client.Code.ApiClients.AccessToken;
-using PelveTix.Auth.Contract.SharedClasses;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,10 +13,12 @@ namespace PelveTix.Auth.Client.Code.ApiClients.GraphQL
 {
     public class GraphQLClientAuthService : GraphQLClientBaseService, IClientAuthService
     {
+        private IAuthContractLogger _logger;
+
         public GraphQLClientAuthService(AuthClientConnection clientConnection, IAuthContractLogger logger, IAuthClientHelper clientHelper, IAuthContractJsonConverter jsonConverter, AuthApiHelper apiHelper, AccessTokenService accessTokenService, AccessTokenSettings accessTokenSettings = null)
             : base(clientConnection, logger, clientHelper, jsonConverter, apiHelper, accessTokenService, accessTokenSettings)
         {
-
+            _logger = logger;
         }
 
         public IEnumerable<AuthSharedUserBaseModel> GetAllActiveUsers(string tenantId)
@@ -369,6 +369,153 @@ namespace PelveTix.Auth.Client.Code.ApiClients.GraphQL
         {
             var _model = new RegisterOrganisationReturnModel();
             return _model;
+        }
+
+        public AuthUserBaseModel GetUserBaseByUserName(string clientId, string userName)
+        {
+            var _model = new AuthUserBaseModel();
+
+            var query = GraphQLAuthQueries.GetUserInfoWithClaimsQueryByUserName(clientId, userName);
+
+            var userInfoResult = GetQueryResult<UserInfoResponse>(query);
+            if (userInfoResult.userByUserName != null)
+            {
+                var user = userInfoResult.userByUserName;
+                _model.UserId = user.userId;
+                _model.DisplayName = user.displayName;
+                _model.UserName = user.accounts?.FirstOrDefault()?.username;
+            }
+
+            return _model;
+        }
+
+        public AuthUserBaseModel GetUserByUserId(string userId)
+        {
+            var _model = new AuthUserBaseModel
+            {
+                UserId = userId
+            };
+            return _model;
+        }
+
+        public IEnumerable<AuthUserSyncListModel> GetUsersSync(UsersSyncParams usersSyncParams)
+        {
+            var _list = new List<AuthUserSyncListModel>();
+
+            var query = GraphQLAuthQueries.GetUsersQuery(usersSyncParams.TenantIds, usersSyncParams.CustomFieldIds, usersSyncParams.ModifiedUtcDate ?? DateTime.MinValue, usersSyncParams.Take, usersSyncParams.Skip);
+            var userResults = GetQueryResult<UsersResponse>(query);
+            if (userResults.users_sync != null)
+            {
+                foreach (var user in userResults.users_sync)
+                {
+                    _list.Add(new AuthUserSyncListModel
+                    {
+                        UserId = user.userId,
+                        DisplayName = user.displayName,
+                        CreatedUtc = user.createdUtc,
+                        ModifiedUtc = user.modifiedUtc,
+                        DeletedUtc = user.deletedUtc,
+                        TenantIds = user.Tenants?.Select(x => x.tenantId).ToList(),
+                        RoleIds = user.roles?.Select(x => x.roleId).ToList()
+                    });
+                }
+            }
+
+            return _list;
+        }
+
+        public AuthSharedUserAccountsModel GetUserAccounts(string userId)
+        {
+            var _model = new AuthSharedUserAccountsModel
+            {
+                UserId = userId,
+                Accounts = new List<AuthAccountModel>()
+            };
+            return _model;
+        }
+
+        public int GetAllActiveUsersCount(string tenantId = null)
+        {
+            return GetAllActiveUsers(tenantId).Count();
+        }
+
+        public IEnumerable<AuthCustomFieldModel> GetUserCustomFields(string tenantId)
+        {
+            var _list = new List<AuthCustomFieldModel>();
+            return _list;
+        }
+
+        public IEnumerable<AuthTenantListSyncModel> GetTenantSync(TenantsSyncParams tenantsSyncParam)
+        {
+            var _list = new List<AuthTenantListSyncModel>();
+
+            var query = GraphQLAuthQueries.GetTenantsQuery(tenantsSyncParam.TenantIds, tenantsSyncParam.ModifiedUtcDate ?? DateTime.MinValue, tenantsSyncParam.Take, tenantsSyncParam.Skip);
+            var tenantResults = GetQueryResult<TenantsResponse>(query);
+            if (tenantResults.tenants_sync != null)
+            {
+                foreach (var tenant in tenantResults.tenants_sync)
+                {
+                    _list.Add(new AuthTenantListSyncModel
+                    {
+                        TenantId = tenant.tenantId,
+                        Name = tenant.name,
+                        CreatedUtc = tenant.createdUtc,
+                        ModifiedUtc = tenant.modifiedUtc,
+                        DeletedUtc = tenant.deletedUtc
+                    });
+                }
+            }
+
+            return _list;
+        }
+
+        public IEnumerable<AuthGroupListSyncModel> GetGroupsSync(GroupsSyncParams groupsSyncParam)
+        {
+            var _list = new List<AuthGroupListSyncModel>();
+
+            var query = GraphQLAuthQueries.GetGroupsQuery(groupsSyncParam.TenantIds, groupsSyncParam.CustomFieldIds, groupsSyncParam.ModifiedUtcDate ?? DateTime.MinValue, groupsSyncParam.Take, groupsSyncParam.Skip);
+            var groupResults = GetQueryResult<GroupsResponse>(query);
+            if (groupResults.groups_sync != null)
+            {
+                foreach (var group in groupResults.groups_sync)
+                {
+                    _list.Add(new AuthGroupListSyncModel
+                    {
+                        GroupId = group.groupId,
+                        TenantId = group.tenantId,
+                        Name = group.name,
+                        CreatedUtc = group.createdUtc,
+                        ModifiedUtc = group.modifiedUtc,
+                        DeletedUtc = group.deletedUtc
+                    });
+                }
+            }
+
+            return _list;
+        }
+
+        public bool HandleRoleEntities(IEnumerable<AuthRoleEntityAddUpdateModel> roleEntities, string roleId)
+        {
+            if (roleEntities == null)
+            {
+                _logger.LogError("Handle Role Entities failed since input list is empty or null.");
+                return false;
+            }
+
+            var variables = new
+            {
+                roleEntities = roleEntities.Select(x => new RoleEntityExportModel
+                {
+                    roleId = roleId,
+                    entityId = x.EntityId,
+                    entityType = x.EntityType,
+                    entityName = x.EntityName,
+                    deleted = x.Deleted
+                }).ToList()
+            };
+
+            var result = GetQueryResult<HandleRoleEntitiesResponse>(GraphQLAuthQueries.PostRoleEntities(), variables);
+            return result.handleRoleEntities;
         }
     }
 }

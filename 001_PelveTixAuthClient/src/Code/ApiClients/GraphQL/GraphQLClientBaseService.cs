@@ -43,13 +43,14 @@ namespace PelveTix.Auth.Client.Code.ApiClients.GraphQL
             }
         }
 
-        public string GetQueryResult(string query)
+        public string GetQueryResult(string query, object variables = null)
         {
             var client = CreateClient();
 
             var requestBody = new GraphQLVPBaseRequest
             {
-                Query = query
+                Query = query,
+                Variables = variables
             };
 
             var response = client.Post(requestBody);
@@ -62,11 +63,11 @@ namespace PelveTix.Auth.Client.Code.ApiClients.GraphQL
             return null;
         }
 
-        public T GetQueryResult<T>(string query)
+        public T GetQueryResult<T>(string query, object variables = null)
         {
             try
             {
-                var resultString = GetQueryResult(query);
+                var resultString = GetQueryResult(query, variables);
                 if (resultString != null)
                 {
                     var result = _jsonConverter.DeserializeObject<T>(resultString);

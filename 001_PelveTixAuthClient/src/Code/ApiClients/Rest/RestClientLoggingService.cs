@@ -13,6 +13,13 @@ namespace PelveTix.Auth.Client.Code.ApiClients.Rest
         IAuthContractLogger _logger;
         LoggingSettingsConnection _loggingSettingsConnection;
 
+        public RestClientLoggingService(LoggingSettingsConnection loggingSettingsConnection, IAuthContractLogger logger, IAuthClientHelper clientHelper, AuthApiHelper apiHelper) :
+            base(CreateClientConnection(loggingSettingsConnection.PrimaryServerUrl, loggingSettingsConnection.SecondaryServerUrl), logger, clientHelper, apiHelper)
+        {
+            _logger = logger;
+            _loggingSettingsConnection = loggingSettingsConnection;
+        }
+
         public bool SendLogMessage(LogMessage logMessage)
         {
             // Uses the logging connection's client name and key.
