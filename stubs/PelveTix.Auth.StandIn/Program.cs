@@ -1,6 +1,7 @@
-// Stand-in for the servers that the client library talks to: the health, logging (monitoring),
-// news, file storage and report (command messages), licence and maintenance services. It keeps
-// what it is sent in memory and answers from that; it is not the real servers.
+// Stand-in for the servers that the client library talks to: the sign-in (auth) server and the
+// health, logging (monitoring), news, file storage and report (command messages), licence and
+// maintenance services. It keeps what it is sent in memory and answers from that; it is not the
+// real servers.
 using System;
 using System.Text;
 using Microsoft.AspNetCore.Builder;
@@ -24,7 +25,9 @@ namespace PelveTix.Auth.StandIn
         {
             var builder = WebApplication.CreateBuilder(new WebApplicationOptions { Args = args, ContentRootPath = AppContext.BaseDirectory });
             var settings = builder.Configuration.GetSection("StandIn").Get<StandInSettings>();
+            var signInSettings = builder.Configuration.GetSection("SignIn").Get<SignInSettings>();
             builder.Services.AddSingleton(settings);
+            builder.Services.AddSingleton(signInSettings);
 
             var app = builder.Build();
 
@@ -37,6 +40,9 @@ namespace PelveTix.Auth.StandIn
             new CommandMessageRoutes().Map(basicAuthRoutes);
             LicenseRoutes.Map(basicAuthRoutes);
             MaintenanceRoutes.Map(app, settings);
+
+            var signInRoutes = new SignInRoutes(signInSettings, new SignInStore(signInSettings));
+            signInRoutes.Map(app);
 
             return app;
         }

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.Extensions.DependencyInjection;
+using PelveTix.Auth.Client.Code.ApiClients.AccessToken;
 using PelveTix.Auth.StandIn;
 using Xunit;
 
@@ -20,10 +21,20 @@ namespace PelveTix.Auth.Tests.Helpers
             _app.StartAsync().GetAwaiter().GetResult();
             BaseUrl = _app.Urls.First();
             Settings = _app.Services.GetRequiredService<StandInSettings>();
+            SignIn = _app.Services.GetRequiredService<SignInSettings>();
         }
 
         public string BaseUrl { get; }
         public StandInSettings Settings { get; }
+        public SignInSettings SignIn { get; }
+
+        /// <summary>
+        /// The token settings of the client that the sign-in stand-in accepts.
+        /// </summary>
+        public AccessTokenSettings CreateAccessTokenSettings()
+        {
+            return new AccessTokenSettings { AccessTokenEndPoint = BaseUrl + "/connect/token", ClientId = SignIn.ClientId, Secret = SignIn.ClientSecret, Scope = SignIn.Scope };
+        }
 
         public void Dispose()
         {
