@@ -41,8 +41,10 @@ namespace PelveTix.Auth.StandIn
             LicenseRoutes.Map(basicAuthRoutes);
             MaintenanceRoutes.Map(app, settings);
 
-            var signInRoutes = new SignInRoutes(signInSettings, new SignInStore(signInSettings));
+            var signInStore = new SignInStore(signInSettings);
+            var signInRoutes = new SignInRoutes(signInSettings, signInStore);
             signInRoutes.Map(app);
+            new GraphQLRoutes(signInStore).Map(signInRoutes.MapProtectedGroup(app, "/graphql"));
 
             return app;
         }

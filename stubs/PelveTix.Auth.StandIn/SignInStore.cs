@@ -117,6 +117,11 @@ namespace PelveTix.Auth.StandIn
             return ApplySyncFilters(tenants, syncParams, x => x.ModifiedUtc, x => x.DeletedUtc);
         }
 
+        public InMemoryTenantDetailModel FindTenant(string tenantId)
+        {
+            return _tenants.FirstOrDefault(x => x.TenantId == tenantId);
+        }
+
         public List<InMemoryGroupModel> GetGroupsSync(BaseSyncParams syncParams)
         {
             var groups = _data.Groups.Where(x => syncParams.TenantIds.Count == 0 || syncParams.TenantIds.Contains(x.TenantId));
