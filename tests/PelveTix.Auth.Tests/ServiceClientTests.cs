@@ -141,7 +141,6 @@ namespace PelveTix.Auth.Tests
             Assert.Equal("MW3", maintenance.GetWindows(param).Single().MaintenanceWindowId);
 
             param.ApplicationIds.Add("App1");
-            param.Quantity = 2;
             Assert.Equal(new[] { "MW1", "MW2" }, maintenance.GetWindows(param).Select(x => x.MaintenanceWindowId));
 
             param.SecretMaintenancePassword = "wrong";
