@@ -34,11 +34,6 @@ namespace PelveTix.Auth.StandIn
             }
         }
 
-        public InMemoryApplicationModel Application
-        {
-            get { return _data.Application; }
-        }
-
         public bool ValidateUser(string userName, string password)
         {
             return _data.Users.Any(x => x.Accounts.Any(y => y.UserName == userName && y.Password == password));

@@ -13,7 +13,7 @@ namespace PelveTix.Auth.Contract.Definitions
         /// </summary>
         public static class SuperAdmin
         {
-            public static readonly string[] UserNames = { "vpadmin" };
+            private static readonly string[] UserNames = { "vpadmin" };
 
             public static bool IsSuperAdmin(string userName)
             {
