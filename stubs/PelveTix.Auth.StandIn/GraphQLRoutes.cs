@@ -211,14 +211,14 @@ namespace PelveTix.Auth.StandIn
         }
 
         /// <summary>
-        /// The sync filters of a field's arguments; the client writes the date in its own culture.
+        /// The sync filters of a field's arguments; the client writes the date in the invariant culture.
         /// </summary>
         private static BaseSyncParams GetSyncParams(GraphQLField field)
         {
             var syncParams = new BaseSyncParams
             {
                 DeletedFilter = (int)Enum.Parse<GraphQLUserSyncFilterEnum>(GetString(field, "deletedFilter") ?? nameof(GraphQLUserSyncFilterEnum.ExcludeDeleted)),
-                ModifiedUtcDate = DateTime.Parse(GetString(field, "modifiedUtcDate") ?? DateTime.MinValue.ToString(), CultureInfo.CurrentCulture),
+                ModifiedUtcDate = DateTime.Parse(GetString(field, "modifiedUtcDate") ?? DateTime.MinValue.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture),
                 Take = int.Parse(GetString(field, "take") ?? "0"),
                 Skip = int.Parse(GetString(field, "skip") ?? "0")
             };

@@ -2,6 +2,7 @@
 // /api/auth routes of RestClientRoutingAuthDefinitions from the SignInStore.
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Security.Cryptography;
@@ -36,7 +37,7 @@ namespace PelveTix.Auth.StandIn
             routes.MapPost("/connect/token", async (HttpRequest request) => IssueToken(await request.ReadFormAsync()));
 
             var auth = MapProtectedGroup(routes, "/api/auth");
-            auth.MapGet("/UserApi/ValidateUser", (string userName, string password) => _store.ValidateUser(userName, password));
+            auth.MapPost("/UserApi/ValidateUser", (Dictionary<string, string> credentials) => _store.ValidateUser(credentials.GetValueOrDefault("userName"), credentials.GetValueOrDefault("password")));
             auth.MapGet("/UserApi/GetUserByUserName", (string userName, string tenantId) =>
             {
                 var user = _store.FindUserByUserName(userName);
@@ -61,7 +62,7 @@ namespace PelveTix.Auth.StandIn
             auth.MapGet("/UserApi/GetAllActiveUsersCount", (string tenantId) => _store.GetAllActiveUsers(tenantId).Count);
             auth.MapGet("/UserApi/GetUserCustomFields", (string tenantId) => _store.GetUserCustomFields(tenantId));
             auth.MapGet("/UserApi/GetUserByEmail", (string email) => OrNoContent(_store.GetUserBase(_store.FindUser(x => x.Detail.Email == email))));
-            auth.MapPost("/UserApi/RegisterUser", ([AsParameters] RegisterUserModel registerUser) => _store.RegisterUser(registerUser));
+            auth.MapPost("/UserApi/RegisterUser", (RegisterUserModel registerUser) => _store.RegisterUser(registerUser));
             auth.MapPost("/UserApi/RegisterOrganisation", ([AsParameters] RegisterOrganisationModel registerOrganisation) => _store.RegisterOrganisation(registerOrganisation));
 
             auth.MapGet("/TenantApi/GetTenantSync", ([AsParameters] SyncQuery query) => _store.GetTenantSync(query.ToSyncParams()).Select(x => new AuthTenantListSyncModel

@@ -284,12 +284,13 @@ namespace PelveTix.Auth.StandIn
         }
 
         /// <summary>
-        /// Rows modified at or after ModifiedUtcDate (or its ticks), deleted rows only when
+        /// Rows modified at or after ModifiedUtcDateTicks (else ModifiedUtcDate, which the REST
+        /// query carries only to the second), deleted rows only when
         /// DeletedFilter is 1, then Skip and Take, where a Take of 0 sets no limit.
         /// </summary>
         private static List<T> ApplySyncFilters<T>(IEnumerable<T> rows, BaseSyncParams syncParams, Func<T, DateTime> modifiedUtc, Func<T, DateTime?> deletedUtc)
         {
-            var modifiedFrom = syncParams.ModifiedUtcDate ?? new DateTime(syncParams.ModifiedUtcDateTicks ?? 0);
+            var modifiedFrom = syncParams.ModifiedUtcDateTicks.HasValue ? new DateTime(syncParams.ModifiedUtcDateTicks.Value) : syncParams.ModifiedUtcDate ?? DateTime.MinValue;
             var result = rows.Where(x => modifiedUtc(x) >= modifiedFrom && (syncParams.DeletedFilter == 1 || deletedUtc(x) == null)).Skip(syncParams.Skip);
             return (syncParams.Take > 0 ? result.Take(syncParams.Take) : result).ToList();
         }

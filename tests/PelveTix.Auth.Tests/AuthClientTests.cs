@@ -116,6 +116,13 @@ namespace PelveTix.Auth.Tests
             Assert.Single(_auth.GetGroupsSync(new GroupsSyncParams { Take = 1 }));
             Assert.Equal(2, _auth.GetGroupsSync(new GroupsSyncParams()).Count());
 
+            // The date travels to the second; its ticks, filled in from it, keep the rest.
+            var usersJustAfter = new UsersSyncParams { ModifiedUtcDate = new DateTime(2002, 5, 11).AddMilliseconds(500) };
+            Assert.DoesNotContain(_auth.GetUsersSync(usersJustAfter), x => x.DisplayName == "Multi Tenant Super Admin User");
+            var seedJustAfter = new DateTime(2000, 10, 1).AddMilliseconds(500);
+            Assert.DoesNotContain(_auth.GetTenantSync(new TenantsSyncParams { ModifiedUtcDate = seedJustAfter }), x => x.TenantId == testTenantId);
+            Assert.Empty(_auth.GetGroupsSync(new GroupsSyncParams { ModifiedUtcDate = seedJustAfter }));
+
             var conflicting = new GroupsSyncParams { ModifiedUtcDate = new DateTime(2002, 1, 1), ModifiedUtcDateTicks = 1 };
             Assert.Throws<ArgumentException>(() => _auth.GetGroupsSync(conflicting));
         }

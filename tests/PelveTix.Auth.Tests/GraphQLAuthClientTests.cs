@@ -1,8 +1,11 @@
+using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using PelveTix.Auth.Client.Code.ApiClients;
 using PelveTix.Auth.Client.Code.ApiClients.AccessToken;
 using PelveTix.Auth.Client.Code.ApiClients.GraphQL;
+using PelveTix.Auth.Client.SharedInterfaces;
 using PelveTix.Auth.Contract.Definitions;
 using PelveTix.Auth.Contract.Models;
 using PelveTix.Auth.Contract.Models.SyncParams;
@@ -50,6 +53,23 @@ namespace PelveTix.Auth.Tests
         }
 
         [Fact]
+        public void GetUserByUserName_ReadsTheServersDecimal_UnderADecimalCommaCulture()
+        {
+            var reply = "{\"userByUserName\":{\"userId\":\"U1\",\"customFieldsWithValue\":[{\"customFieldId\":\"Height\",\"dataType\":\"Decimal\",\"decimalValue\":\"1.75\"}]}}";
+            var graphQL = new GraphQLClientAuthService(new AuthClientConnection(), _logger, new FixedReplyClientHelper(reply), new NewtonsoftJsonConverter(), new AuthApiHelper(new NewtonsoftJsonConverter()), null);
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(1.75m, graphQL.GetUserByUserName(_clientId, "u1", "T1").CustomFieldValues.Single().DecimalValue);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void GetUserBaseByUserName_GivesTheUser()
         {
             var user = _graphQL.GetUserBaseByUserName(_clientId, "vpadmin");
@@ -84,6 +104,23 @@ namespace PelveTix.Auth.Tests
             tenantsSync.TenantIds.Add(testTenantId);
             Assert.Equal("Test", _graphQL.GetTenantSync(tenantsSync).Single().Name);
             Assert.Single(_graphQL.GetGroupsSync(new GroupsSyncParams { Take = 1 }));
+
+            // A caller's culture with another date order does not change the date the server reads.
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("en-GB");
+            try
+            {
+                var newerUsers = _graphQL.GetUsersSync(new UsersSyncParams { ModifiedUtcDate = new DateTime(2002, 1, 13) });
+                Assert.Contains(newerUsers, x => x.DisplayName == "Multi Tenant Super Admin User");
+                Assert.DoesNotContain(newerUsers, x => x.DisplayName == "Super Test Admin");
+                var beforeSeed = new DateTime(2000, 9, 13);
+                Assert.Contains(_graphQL.GetTenantSync(new TenantsSyncParams { ModifiedUtcDate = beforeSeed }), x => x.TenantId == testTenantId);
+                Assert.Equal(2, _graphQL.GetGroupsSync(new GroupsSyncParams { ModifiedUtcDate = beforeSeed }).Count());
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]
@@ -108,6 +145,33 @@ namespace PelveTix.Auth.Tests
             Assert.False(_graphQL.HandleRoleEntities(entities, "App1_Role_Ghost"));
             Assert.False(_graphQL.HandleRoleEntities(null, "App1_Role_Reader"));
             Assert.Single(_logger.Errors);
+        }
+
+        /// <summary>
+        /// Hands the service one fixed GraphQL reply, for a field type the sign-in stand-in does not serve.
+        /// </summary>
+        private class FixedReplyClientHelper : IAuthClientHelper, IGraphQLVPBaseClient
+        {
+            private readonly string _data;
+
+            public FixedReplyClientHelper(string data)
+            {
+                _data = data;
+            }
+
+            public IGraphQLVPBaseClient CreateGraphQLClient(string apiUrl)
+            {
+                return this;
+            }
+
+            public void AddDefaultRequestHeader(string name, string value)
+            {
+            }
+
+            public GraphQLVPBaseResponse Post(GraphQLVPBaseRequest request)
+            {
+                return new GraphQLVPBaseResponse { Data = _data };
+            }
         }
     }
 }

@@ -25,10 +25,10 @@ namespace PelveTix.Auth.Client.Code.Services
 
                 foreach (var element in elements)
                 {
-                    var key_value = element.Split('=');
+                    var key_value = element.Split('=', 2);
 
-                    // Pieces without exactly one '=' are skipped, so a value that itself contains
-                    // '=' (or an empty piece from a trailing ';') is dropped.
+                    // The key ends at the first '=', so a value may itself contain '='; pieces
+                    // without any '=' (such as an empty piece from a trailing ';') are skipped.
                     if (key_value.Count() == 2)
                     {
                         var bypass = false;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace PelveTix.Auth.Client.Code.ApiClients.GraphQL
@@ -19,9 +20,9 @@ namespace PelveTix.Auth.Client.Code.ApiClients.GraphQL
         /// </returns>
         public static string GetUsersQuery(List<string> tenantIds, List<string> customFieldIds, System.DateTime fromModifiedUtc, int take = 2000, int skip = 0)
         {
-            // Doubled braces are literal braces for string.Format. The date goes in via the
-            // current culture's ToString, so the service must read that format. With the defaults
-            // take 2000 and skip 0, the next page uses skip 2000.
+            // Doubled braces are literal braces for string.Format. The date goes in written in the
+            // invariant culture, whatever the caller's culture. With the defaults take 2000 and
+            // skip 0, the next page uses skip 2000.
             return string.Format(@"{{
                 users_sync(tenantIds: {0}, customFieldIds: [{1}], modifiedUtcDate: ""{2}"",
                     deletedFilter: IncludeDeleted, take: {3}, skip: {4}) {{
@@ -62,12 +63,11 @@ namespace PelveTix.Auth.Client.Code.ApiClients.GraphQL
                        }}
                     }}
                 }}
-            ", GetTenantIdsGraphQlParameterString(tenantIds), CreateIdList(customFieldIds), fromModifiedUtc.ToString(), take, skip);
+            ", GetTenantIdsGraphQlParameterString(tenantIds), CreateIdList(customFieldIds), fromModifiedUtc.ToString(CultureInfo.InvariantCulture), take, skip);
         }
 
         /// <summary>
-        /// Same paging and include-deleted filter as the users query; the date is formatted by
-        /// string.Format with the current culture.
+        /// Same paging, include-deleted filter and invariant date as the users query.
         /// </summary>
         public static string GetTenantsQuery(List<string> tenantIds, System.DateTime fromModifiedUtc, int take = 2000, int skip = 0)
         {
@@ -81,7 +81,7 @@ namespace PelveTix.Auth.Client.Code.ApiClients.GraphQL
                         deletedUtc
                     }}
                 }}",
-                GetTenantIdsGraphQlParameterString(tenantIds), fromModifiedUtc, take, skip);
+                GetTenantIdsGraphQlParameterString(tenantIds), fromModifiedUtc.ToString(CultureInfo.InvariantCulture), take, skip);
         }
 
         /// <summary>
@@ -106,7 +106,7 @@ namespace PelveTix.Auth.Client.Code.ApiClients.GraphQL
                             tenantId
                         }}
                     }}
-                }}", GetTenantIdsGraphQlParameterString(tenantIds), CreateIdList(customFieldIds), fromModifiedUtc, take, skip);
+                }}", GetTenantIdsGraphQlParameterString(tenantIds), CreateIdList(customFieldIds), fromModifiedUtc.ToString(CultureInfo.InvariantCulture), take, skip);
         }
 
         /// <summary>

@@ -7,6 +7,7 @@ using PelveTix.Auth.Contract.SharedInterfaces;
 using PelveTix.Auth.Client.Code.ApiClients.AccessToken;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace PelveTix.Auth.Client.Code.ApiClients.GraphQL
@@ -275,7 +276,7 @@ namespace PelveTix.Auth.Client.Code.ApiClients.GraphQL
                                 model.StringValue = customFieldWithValue.stringValue;
                                 break;
                             case AuthCustomFieldDataType.Decimal:
-                                if (decimal.TryParse(customFieldWithValue.decimalValue, out decimal decValue))
+                                if (decimal.TryParse(customFieldWithValue.decimalValue, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal decValue))
                                 {
                                     model.DecimalValue = decValue;
                                 }

@@ -230,10 +230,8 @@ namespace PelveTix.Auth.Client.Code.ApiClients.InMemory
                 else
                 {
                     model.IsSuccess = true;
-                    // These times come from the clock at response time, not from the stored
-                    // record, so they can differ slightly from its CreatedUtc and ModifiedUtc.
-                    model.CreatedUtc = DateTime.UtcNow;
-                    model.ModifiedUtc = DateTime.UtcNow;
+                    model.CreatedUtc = resultModel.CreatedUtc;
+                    model.ModifiedUtc = resultModel.ModifiedUtc;
                     model.HealthUserDailyMealId = resultModel.HealthUserDailyMealId;
                 }
             }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Threading;
 using PelveTix.Auth.Client.Code.ApiClients.InMemory.Models;
 using PelveTix.Auth.Contract.ConfigEntities;
 using PelveTix.Auth.Contract.Models;
@@ -15,12 +16,12 @@ namespace PelveTix.Auth.Client.Code.ApiClients.InMemory
 
         public string CreateUniqueUserId()
         {
-            // Static counter that is not thread-safe, so parallel tests may get the same id; the
+            // The static counter is incremented atomically, so parallel tests get distinct ids; the
             // first call gives "TEST99901".
-            UserIdCounter++;
+            var userIdCounter = Interlocked.Increment(ref UserIdCounter);
             // D4 pads to at least four digits only, so from the start value on ids are five digits
             // long.
-            return IdPrefix + UserIdCounter.ToString("D4");
+            return IdPrefix + userIdCounter.ToString("D4");
         }
 
         public string CreateUserId(string uniqueId)

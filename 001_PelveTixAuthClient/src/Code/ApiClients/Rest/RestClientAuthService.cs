@@ -22,14 +22,14 @@ namespace PelveTix.Auth.Client.Code.ApiClients.Rest
 
         public bool ValidateUser(string clientId, string userName, string password)
         {
-            var queryParams = new List<Tuple<string, object>>
+            var bodyParams = new List<Tuple<string, object>>
                 {
                     new Tuple<string, object>("clientId", clientId),
                     new Tuple<string, object>("userName", userName),
                     new Tuple<string, object>("password", password)
                 };
 
-            var result = base.Get<bool>("/api/auth/UserApi/ValidateUser", queryParams);
+            var result = base.Post<bool>("/api/auth/UserApi/ValidateUser", bodyParams.ToDictionary(x => x.Item1, x => x.Item2));
             return result;
         }
 
@@ -96,14 +96,14 @@ namespace PelveTix.Auth.Client.Code.ApiClients.Rest
 
         public IEnumerable<AuthUserSyncListModel> GetUsersSync(UsersSyncParams usersSyncParams)
         {
+            FixModifiedUtcTicks(usersSyncParams);
+
             var queryParams = GetBaseSyncQuerys(usersSyncParams);
 
             foreach (var customFieldIds in usersSyncParams.CustomFieldIds)
             {
                 queryParams.Add(new Tuple<string, object>("CustomFieldIds", customFieldIds));
             }
-
-            FixModifiedUtcTicks(usersSyncParams);
 
             var result = base.Get<IEnumerable<AuthUserSyncListModel>>("/api/auth/UserApi/GetUsersSync", queryParams);
             return result;
@@ -166,7 +166,7 @@ namespace PelveTix.Auth.Client.Code.ApiClients.Rest
 
         public Contract.Models.Registers.RegisterUserReturnModel RegisterUser(Contract.Models.Registers.RegisterUserModel registerUser)
         {
-            var queryParams = new List<Tuple<string, object>>
+            var bodyParams = new List<Tuple<string, object>>
                 {
                     new Tuple<string, object>("DisplayName", registerUser.DisplayName),
                     new Tuple<string, object>("UserName", registerUser.UserName),
@@ -187,7 +187,7 @@ namespace PelveTix.Auth.Client.Code.ApiClients.Rest
                     new Tuple<string, object>("Description", registerUser.Description)
                 };
 
-            var result = base.Post<Contract.Models.Registers.RegisterUserReturnModel>("/api/auth/UserApi/RegisterUser", queryParams);
+            var result = base.Post<Contract.Models.Registers.RegisterUserReturnModel>("/api/auth/UserApi/RegisterUser", bodyParams.ToDictionary(x => x.Item1, x => x.Item2));
             return result;
         }
 
@@ -219,9 +219,9 @@ namespace PelveTix.Auth.Client.Code.ApiClients.Rest
 
         public IEnumerable<AuthTenantListSyncModel> GetTenantSync(TenantsSyncParams tenantsSyncParam)
         {
-            var queryParams = GetBaseSyncQuerys(tenantsSyncParam);
-
             FixModifiedUtcTicks(tenantsSyncParam);
+
+            var queryParams = GetBaseSyncQuerys(tenantsSyncParam);
 
             var result = base.Get<IEnumerable<AuthTenantListSyncModel>>("/api/auth/TenantApi/GetTenantSync", queryParams);
             return result;
@@ -260,14 +260,14 @@ namespace PelveTix.Auth.Client.Code.ApiClients.Rest
 
         public IEnumerable<AuthGroupListSyncModel> GetGroupsSync(GroupsSyncParams groupsSyncParam)
         {
+            FixModifiedUtcTicks(groupsSyncParam);
+
             var queryParams = GetBaseSyncQuerys(groupsSyncParam);
 
             foreach (var customFieldIds in groupsSyncParam.CustomFieldIds)
             {
                 queryParams.Add(new Tuple<string, object>("CustomFieldIds", customFieldIds));
             }
-
-            FixModifiedUtcTicks(groupsSyncParam);
 
             var result = base.Get<IEnumerable<AuthGroupListSyncModel>>("/api/auth/GroupApi/GetGroupsSync", queryParams);
             return result;
