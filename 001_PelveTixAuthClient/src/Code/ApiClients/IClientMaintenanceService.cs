@@ -8,6 +8,6 @@ namespace PelveTix.Auth.Client.Code.ApiClients
     /// </summary>
     public interface IClientMaintenanceService
     {
-        IEnumerable<MaintenanceWindowListModel> GetWindows(MaintenanceWindowParam usersSyncParams);
+        IEnumerable<MaintenanceWindowListModel> GetWindows(MaintenanceWindowParam maintenanceWindowParam);
     }
 }

@@ -8,7 +8,7 @@ namespace PelveTix.Auth.Client.Code.ApiClients.InMemory
     /// </summary>
     public class InMemoryClientMaintenanceService : IClientMaintenanceService
     {
-        public IEnumerable<MaintenanceWindowListModel> GetWindows(MaintenanceWindowParam usersSyncParams)
+        public IEnumerable<MaintenanceWindowListModel> GetWindows(MaintenanceWindowParam maintenanceWindowParam)
         {
             return new List<MaintenanceWindowListModel>();
         }

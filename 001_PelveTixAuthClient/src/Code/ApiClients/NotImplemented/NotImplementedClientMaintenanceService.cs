@@ -8,7 +8,7 @@ namespace PelveTix.Auth.Client.Code.ApiClients.NotImplemented
     /// </summary>
     public class NotImplementedClientMaintenanceService : IClientMaintenanceService
     {
-        public IEnumerable<MaintenanceWindowListModel> GetWindows(MaintenanceWindowParam usersSyncParams)
+        public IEnumerable<MaintenanceWindowListModel> GetWindows(MaintenanceWindowParam maintenanceWindowParam)
         {
             return new List<MaintenanceWindowListModel>();
         }

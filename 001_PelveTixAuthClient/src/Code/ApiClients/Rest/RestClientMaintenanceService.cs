@@ -23,18 +23,18 @@ namespace PelveTix.Auth.Client.Code.ApiClients.Rest
         /// No basic authentication is applied here; the password travels as the
         /// secretMaintenancePassword query parameter instead.
         /// </summary>
-        public IEnumerable<MaintenanceWindowListModel> GetWindows(MaintenanceWindowParam param)
+        public IEnumerable<MaintenanceWindowListModel> GetWindows(MaintenanceWindowParam maintenanceWindowParam)
         {
             List<System.Tuple<string, object>> queryStringParams = new List<System.Tuple<string, object>>
             {
-                new System.Tuple<string, object>("tenantId", param.TenantId),
-                new System.Tuple<string, object>("quantity", param.Quantity),
-                new System.Tuple<string, object>("secretMaintenancePassword", param.SecretMaintenancePassword)
+                new System.Tuple<string, object>("tenantId", maintenanceWindowParam.TenantId),
+                new System.Tuple<string, object>("quantity", maintenanceWindowParam.Quantity),
+                new System.Tuple<string, object>("secretMaintenancePassword", maintenanceWindowParam.SecretMaintenancePassword)
             };
 
             // Each id is added as its own applicationIds entry, so the name repeats once per
             // application; an empty list adds none.
-            foreach (var applicationId in param.ApplicationIds)
+            foreach (var applicationId in maintenanceWindowParam.ApplicationIds)
             {
                 queryStringParams.Add(new System.Tuple<string, object>("applicationIds", applicationId));
             }
