@@ -154,7 +154,7 @@ namespace PelveTix.Auth.Client.Code.ApiClients
                     using (var streamReader = new StreamReader(responseStream))
                     {
                         var reponseString = streamReader.ReadToEnd();
-                        var typedBody = (T)_jsonConverter.DeserializeObject<T>(reponseString);
+                        var typedBody = _jsonConverter.DeserializeObject<T>(reponseString);
                         return new ObjectResponseResult<T>(typedBody, string.Empty);
                     }
                 }
