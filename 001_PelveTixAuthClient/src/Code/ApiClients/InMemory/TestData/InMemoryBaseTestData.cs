@@ -599,32 +599,32 @@ namespace PelveTix.Auth.Client.Code.ApiClients.InMemory.TestData
 
         private InMemoryUserModel CreateUser_MultiTenantSuperAdminMatrix()
         {
-            InMemoryUserModel user1 = CreateUser_UsingTemplate("Multi Tenant Super Admin User", "multitenantuser");
+            InMemoryUserModel user = CreateUser_UsingTemplate("Multi Tenant Super Admin User", "multitenantuser");
 
             // set groups specific for this user
-            user1.Groups = new List<InMemoryGroupModel>
+            user.Groups = new List<InMemoryGroupModel>
             {
                 Group_Users,
                 Group_Sales
             };
 
             // set roles
-            user1.Roles = GetAllActiveRoles();
+            user.Roles = GetAllActiveRoles();
 
             // for mutli tenant scenario, set both tenants for the user
-            AddUserTenant(user1, TenantDefinitions.GetFenteViaTenant().TenantId, TenantDefinitions.GetFenteViaTenant().Name);
+            AddUserTenant(user, TenantDefinitions.GetFenteViaTenant().TenantId, TenantDefinitions.GetFenteViaTenant().Name);
             // Added after the template tenant from TenantConfig; if that tenant is the same as one
             // of these by id and name, it is not added twice.
-            AddUserTenant(user1, TenantDefinitions.GetTestTenant().TenantId, TenantDefinitions.GetTestTenant().Name);
+            AddUserTenant(user, TenantDefinitions.GetTestTenant().TenantId, TenantDefinitions.GetTestTenant().Name);
 
             // set default app config matrix activities
-            user1.Activities = GetActivitiesUsingAppConfigMatrix(user1.Roles);
+            user.Activities = GetActivitiesUsingAppConfigMatrix(user.Roles);
 
             // Activities come from the role matrix, not from all activities, so this user's claims
             // can be fewer than the super admin's.
-            ApplyClaimsFromUser(user1);
+            ApplyClaimsFromUser(user);
 
-            return user1;
+            return user;
         }
         #endregion
 
